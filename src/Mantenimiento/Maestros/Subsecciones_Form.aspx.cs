@@ -1,0 +1,300 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data;
+using System.Web.Configuration;
+using Caltavan.Comun.BL;
+using Caltavan.Comun.BE;
+using Caltavan.SCGDE.BL;
+using Caltavan.SCGDE.BE;
+using Caltavan.SGCPD.BL;
+using Caltavan.SGCPD.BE;
+using Anthem;
+using Caltavan.Comun.BL.Databases;
+using Caltavan.Inv.BL;
+using Caltavan.Inv.BE;
+
+public partial class Maestros_Subsecciones_Form : System.Web.UI.Page
+{
+
+    #region CAMPOS
+
+    private SubSeccionBL objSubSeccionBL;
+
+    public Modo modoForm {
+        set {
+            this.ViewState["_modoForm_"] = value;
+        }
+        get {
+            if (ViewState["_modoForm_"] == null)
+            {
+                return Modo.Listar;
+            }
+            else
+            {
+                return (Modo)Enum.Parse(typeof(Modo), ViewState["_modoForm_"].ToString());
+            }
+        }
+    }
+
+    #endregion
+
+
+    #region METODOS
+    private void CargarCombos()
+    {
+
+        SeccionBL objSeccion = new SeccionBL();
+ 
+
+        ddl_Seccion.DataTextField = "Descripcion";
+        ddl_Seccion.DataValueField = "IdSeccion";
+        ddl_Seccion.DataSource = objSeccion.ListarSeccion();
+        ddl_Seccion.DataBind();
+        Util.AgregarSeleccione(ddl_Seccion);
+
+
+
+
+
+    }
+
+    #endregion
+
+    #region EVENTOS
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        Util.ValidarUsuarioAcceso("SubSecciones_Form.aspx");
+       
+        Master.SetMapPath("Maestros > SubSeccion Documental");
+        objSubSeccionBL = new SubSeccionBL();
+     
+
+
+        if (!IsPostBack)
+        {
+            txt_Codigo.Style.Add(HtmlTextWriterStyle.Display, "none");
+            
+            CargarData();
+            CargarCombos();
+        }
+
+    }
+
+    public void gvw_Datos_PageIndexChanging(Object sender, GridViewPageEventArgs e)
+    {
+        //e.NewPageIndex le damos el indice de la paguina que elijamos y
+        //cargamos los datos nuevamente
+        gvw_Datos.PageIndex = e.NewPageIndex;
+        CargarData();
+    }
+
+
+    private void CargarData()
+    {
+        gvw_Datos.DataSource = objSubSeccionBL.ListarSubSeccion();
+        gvw_Datos.DataBind();
+    }
+
+
+   
+
+    protected void btn_Nuevo_Click(object sender, EventArgs e)
+    {
+        modoForm = Modo.Nuevo;
+        CambiarVista();
+        LimpiarControles();
+        btn_Eliminar.Visible = false;
+        btn_Eliminar.UpdateAfterCallBack = true;
+    }
+
+
+
+    private void CambiarVista()
+    {
+        switch (modoForm)
+        {
+            case Modo.Nuevo:
+                pnl_EditGrid.Visible = true;
+                pnl_Grid.Visible = false;
+                ActualizarDespuesDeCallBack();
+                break;
+            case Modo.Editar:
+                pnl_EditGrid.Visible = true;
+                pnl_Grid.Visible = false;
+                ActualizarDespuesDeCallBack();
+                break;
+            case Modo.Listar:
+                pnl_EditGrid.Visible = false;
+                pnl_Grid.Visible = true;
+                ActualizarDespuesDeCallBack();
+                break;
+        }
+    }
+
+    private void ActualizarDespuesDeCallBack()
+    {
+        pnl_EditGrid.UpdateAfterCallBack = true;
+        pnl_Grid.UpdateAfterCallBack = true;
+    }
+
+    protected void TextBox6_TextChanged(object sender, EventArgs e)
+    {
+
+    }
+
+
+    private SubSeccion LeerEntidad()
+    {
+        SubSeccion objSubSeccion = new SubSeccion();
+
+        objSubSeccion.Descripcion = txt_Descripcion.Text;
+        objSubSeccion.IdSeccion = Convert.ToInt32(ddl_Seccion.SelectedValue);
+        objSubSeccion.IdSubSeccion = txt_Codigo.Text.Equals(string.Empty) ? 0 : Convert.ToInt32(txt_Codigo.Text);
+
+        return objSubSeccion;
+    }
+
+
+
+    protected void btn_Aceptar_Click(object sender, EventArgs e)
+    {
+        try
+        {
+
+
+            if( modoForm == Modo.Nuevo  )
+            {
+                objSubSeccionBL.InsertarSubSeccion(LeerEntidad());
+                Mensaje.MessageBox(Constantes.TraerMensajeInsercion(),this);
+            }
+
+           
+
+            if( modoForm == Modo.Editar)
+            {
+                objSubSeccionBL.ActualizarSubSeccion(LeerEntidad());
+                Mensaje.MessageBox(Constantes.TraerMensajeActualizacion(),this);
+            }
+
+            LimpiarControles();
+            modoForm = Modo.Listar;
+            CambiarVista();
+            CargarData();
+           
+        }
+        catch (Exception)
+        {
+            Mensaje.MessageBox(Constantes.TraerMensajeError(), this);
+        }
+    }
+
+
+    private void LimpiarControles()
+    {
+        txt_Codigo.Text = string.Empty;
+        txt_Descripcion.Text = string.Empty;
+        ddl_Seccion.SelectedIndex = -1;
+    }
+
+    protected void btn_cancelar_Click(object sender, EventArgs e)
+    {
+        modoForm = Modo.Listar;
+        CambiarVista();
+    }
+
+    protected void gvw_Datos_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        txt_Codigo.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[1].Text;
+        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text);
+
+
+        if (ddl_Seccion.Items.FindByValue(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[3].Text) != null)
+        {
+            ddl_Seccion.SelectedIndex = -1;
+            ddl_Seccion.Items.FindByValue(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[3].Text).Selected = true;
+        }
+                   
+        
+
+        modoForm = Modo.Editar;
+        CambiarVista();
+        btn_Eliminar.Visible = true;
+        btn_Eliminar.UpdateAfterCallBack = true;
+    }
+
+
+    public void gvw_Datos_RowCreated(Object sender, GridViewRowEventArgs e)
+    {
+        if (e.Row.RowType == DataControlRowType.DataRow  || e.Row.RowType == DataControlRowType.Header)
+        {
+            e.Row.Cells[3].Style.Add(HtmlTextWriterStyle.Display, "none");
+        }
+
+
+    }
+
+    private void ActualizarData()
+    {
+        gvw_Datos.PageIndex = 0;
+        CargarData();
+        gvw_Datos.UpdateAfterCallBack = true;
+    }
+
+    protected void btn_Editar_Click(object sender, EventArgs e)
+    {
+        ActualizarData();
+    }
+
+    protected void btn_Eliminar_Click(object sender, EventArgs e)
+    {
+        int IdSubSeccion =  Convert.ToInt32(txt_Codigo.Text);
+
+
+        try
+        {
+            objSubSeccionBL.EliminarSubSeccion(IdSubSeccion);
+            Mensaje.MessageBox(Constantes.TraerMensajeEliminacion(), this);
+
+
+            modoForm = Modo.Listar;
+            CambiarVista();
+            ActualizarData();
+        }
+        catch (Exception)
+        {
+            Mensaje.MessageBox(Constantes.TraerMensajeError(), this);
+        }
+    }
+
+    protected void btn_Delete_Click(object sender, EventArgs e)
+    {
+        int i = 0;
+        for (i = 0; i < this.gvw_Datos.Rows.Count; i++)
+        {
+            if (((CheckBox)this.gvw_Datos.Rows[i].Cells[5].Controls[1]).Checked)
+            {
+                try
+                {
+                    if (objSubSeccionBL.EliminarSubSeccion(Convert.ToInt32(gvw_Datos.Rows[i].Cells[1].Text)).Equals(-1) )
+                    {                       
+                            Mensaje.MessageBox("Este registro tiene asociado documentos, eliminelos y vuelva a intentarlo", this);
+                    }
+                }
+                catch (Exception)
+                {
+                    Mensaje.MessageBox("Este registro tiene asociado indices, eliminelos y vuelva a intentarlo", this);
+                    return;
+                }
+            }
+        }
+        CargarData();
+    }
+
+    #endregion EVENTOS
+}
