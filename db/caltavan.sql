@@ -1,0 +1,20 @@
+-- Esquema de la base de datos caltavan (PostgreSQL)
+
+create table UsuarioAcceso (
+    Usuario varchar(50) not null,
+    Pagina varchar(100) not null,
+    primary key (Usuario, Pagina)
+);
+
+insert into UsuarioAcceso (Usuario, Pagina) values
+    ('admin', 'Gerencias_Form.aspx'),
+    ('admin', 'TipoDocumento_Form.aspx'),
+    ('admin', 'TipoProceso_Form.aspx'),
+    ('admin', 'Empresas_Form.aspx'),
+    ('admin', 'Carteras_Form.aspx'),
+    ('admin', 'Secciones_Form.aspx'),
+    ('admin', 'SubSecciones_Form.aspx'),
+    ('admin', 'Temas_Form.aspx'),
+    ('admin', 'Series_Form.aspx'),
+    ('admin', 'SubSeries_Form.aspx'),
+    ('admin', 'FondoDoc_Form.aspx');

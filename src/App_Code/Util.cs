@@ -1,0 +1,21 @@
+using System.Web;
+using System.Web.UI.WebControls;
+using Caltavan.Comun.BL.Databases;
+
+public static class Util
+{
+    //Solo deja abrir la pagina al usuario que la tiene en la tabla UsuarioAcceso
+    public static void ValidarUsuarioAcceso(string pagina)
+    {
+        if (BaseDatos.EjecutarConsulta("select 1 from UsuarioAcceso where Usuario = @p0 and Pagina = @p1",
+            HttpContext.Current.User.Identity.Name, pagina).Rows.Count == 0)
+        {
+            throw new HttpException(403, "Acceso denegado");
+        }
+    }
+
+    public static void AgregarSeleccione(DropDownList ddl)
+    {
+        ddl.Items.Insert(0, new ListItem("--Seleccione--", "0"));
+    }
+}
