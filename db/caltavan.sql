@@ -18,3 +18,27 @@ insert into UsuarioAcceso (Usuario, Pagina) values
     ('admin', 'Series_Form.aspx'),
     ('admin', 'SubSeries_Form.aspx'),
     ('admin', 'FondoDoc_Form.aspx');
+
+create table Gerencia (
+    IdGerencia serial primary key,
+    Descripcion varchar(100) not null
+);
+
+create table TipoProceso (
+    IdTipoProceso serial primary key,
+    Descripcion varchar(100) not null
+);
+
+create table Empresa (
+    IdEmpresa serial primary key,
+    Razon varchar(200) not null,
+    Alias varchar(100) not null,
+    Estado boolean not null
+);
+
+create table Parametros (
+    Id serial primary key,
+    Descripcion varchar(200) not null,
+    Valor varchar(100) not null,
+    Grupo varchar(50) not null
+);

@@ -10,7 +10,9 @@ public static class Util
         if (BaseDatos.EjecutarConsulta("select 1 from UsuarioAcceso where Usuario = @p0 and Pagina = @p1",
             HttpContext.Current.User.Identity.Name, pagina).Rows.Count == 0)
         {
-            throw new HttpException(403, "Acceso denegado");
+            HttpContext.Current.Response.StatusCode = 403;
+            HttpContext.Current.Response.Write("Acceso denegado");
+            HttpContext.Current.Response.End();
         }
     }
 

@@ -54,7 +54,37 @@ public class Navegador
 
     public bool Listado(string texto) => Filas().Any(f => f.Celdas.Contains(texto));
 
+    public string Valor(string campo) =>
+        Atributo(Regex.Match(Pagina, $"<input[^>]*name=\"{Regex.Escape(Prefijo + campo)}\"[^>]*>").Value, "value");
+
     public bool Alerta(string texto) => Pagina.Contains("alert('" + texto + "')");
+
+    // Un trabajo completo de una pagina de mantenimiento: agrega dos registros (con los campos de extra),
+    // cambia el texto del primero a "Gestión" (con los cambios), lo elimina con Eliminar y elimina el
+    // segundo tildandolo. Devuelve las celdas del registro cambiado.
+    public async Task<string[]> Mantener(string ruta, string campo, Dictionary<string, string?>? extra = null,
+        Dictionary<string, string?>? cambios = null)
+    {
+        await Abrir(ruta);
+        foreach (var texto in new[] { "Primero", "Segundo" })
+        {
+            await Boton("btn_Nuevo");
+            await Boton("btn_Aceptar", new(extra ?? new()) { [campo] = texto });
+            Assert.True(Alerta("Registro grabado correctamente"));
+        }
+        Assert.True(Listado("Primero") && Listado("Segundo"));
+        await Seleccionar("Primero");
+        await Boton("btn_Aceptar", new(cambios ?? new()) { [campo] = "Gestión" });
+        Assert.True(Alerta("Registro actualizado correctamente") && !Listado("Primero"));
+        var cambiado = Fila("Gestión").Celdas;
+        await Seleccionar("Gestión");
+        Assert.Equal("Gestión", Valor(campo));
+        await Boton("btn_Eliminar");
+        Assert.True(Alerta("Registro eliminado correctamente") && !Listado("Gestión"));
+        await EliminarSeleccionados("Segundo");
+        Assert.False(Listado("Segundo"));
+        return cambiado;
+    }
 
     async Task Enviar(Dictionary<string, string?> cambios)
     {

@@ -1,0 +1,8 @@
+namespace Caltavan.SGCPD.BE
+{
+    public class Gerencia
+    {
+        public int IdGerencia { get; set; }
+        public string Descripcion { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Caltavan.SGCPD.BE
+{
+    public class TipoProceso
+    {
+        public int IdTipoProceso { get; set; }
+        public string Descripcion { get; set; }
+    }
+}

@@ -1,0 +1,55 @@
+using System.Net;
+
+namespace Caltavan.Tests;
+
+public class ParametrosTests
+{
+    [Fact]
+    public async Task GerenciasAgregaCambiaYElimina()
+    {
+        var n = await Navegador.Ingresar();
+        await n.Mantener("/Maestros/Gerencias_Form.aspx", "txt_Descripcion");
+    }
+
+    [Fact]
+    public async Task TipoProcesoAgregaCambiaYElimina()
+    {
+        var n = await Navegador.Ingresar();
+        await n.Mantener("/Maestros/TipoProceso_Form.aspx", "txt_Descripcion");
+    }
+
+    [Fact]
+    public async Task EmpresasConservaElEstadoAlCambiar()
+    {
+        var n = await Navegador.Ingresar();
+        var cambiada = await n.Mantener("/PRIVOTEC/Maestros_Empresas_Form.aspx", "txt_Razon",
+            new() { ["txt_Alias"] = "ALI", ["CheckBox3"] = "on" });
+        Assert.Equal(["ALI", "True"], cambiada[3..5]);
+    }
+
+    [Fact]
+    public async Task CarterasListaSoloSuGrupo()
+    {
+        Navegador.Sql("insert into Parametros (Descripcion, Valor, Grupo) values ('Ajena', 'X', 'Moneda')");
+        var n = await Navegador.Ingresar();
+        var cambiada = await n.Mantener("/_modulos_/Maestros/Carteras_Form.aspx", "txt_Descripcion", new() { ["txtValor"] = "V1" });
+        Assert.Equal("V1", cambiada[2]);
+        Assert.False(n.Listado("Ajena"));
+    }
+
+    [Fact]
+    public async Task SinFilaEnUsuarioAccesoLaPaginaRespondeProhibido()
+    {
+        var n = await Navegador.Ingresar();
+        Navegador.Sql("delete from UsuarioAcceso where Usuario = 'admin' and Pagina = 'Gerencias_Form.aspx'");
+        try
+        {
+            await n.Abrir("/Maestros/Gerencias_Form.aspx");
+            Assert.Equal(HttpStatusCode.Forbidden, n.Estado);
+        }
+        finally
+        {
+            Navegador.Sql("insert into UsuarioAcceso values ('admin', 'Gerencias_Form.aspx')");
+        }
+    }
+}
