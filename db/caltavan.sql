@@ -42,3 +42,15 @@ create table Parametros (
     Valor varchar(100) not null,
     Grupo varchar(50) not null
 );
+
+-- IdGerencia -1 es "Todas": sin clave foranea a Gerencia
+create table TipoDocumento (
+    IdTipoDocumento serial primary key,
+    Descripcion varchar(100) not null,
+    IdGerencia integer not null
+);
+
+create table TipoDocumento2 (
+    IdTipoDocumento serial primary key,
+    Descripcion varchar(100) not null
+);

@@ -202,7 +202,7 @@ public partial class Maestros_TipoDocumento2_Form : System.Web.UI.Page
             {
                 try
                 {
-                    if (objTipoDocumentoBL.EliminarTipoDocumento(Convert.ToInt32(gvw_Datos.Rows[i].Cells[1].Text)).Equals(-1))
+                    if (objTipoDocumentoBL.EliminarTipoDocumento2(Convert.ToInt32(gvw_Datos.Rows[i].Cells[1].Text)).Equals(-1))
                     {
                         Mensaje.MessageBox("Este registro tiene asociado documentos, eliminelos y vuelva a intentarlo", this);
                     }

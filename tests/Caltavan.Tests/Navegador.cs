@@ -54,8 +54,7 @@ public class Navegador
 
     public bool Listado(string texto) => Filas().Any(f => f.Celdas.Contains(texto));
 
-    public string Valor(string campo) =>
-        Atributo(Regex.Match(Pagina, $"<input[^>]*name=\"{Regex.Escape(Prefijo + campo)}\"[^>]*>").Value, "value");
+    public string? Valor(string campo) => Campos().GetValueOrDefault(Prefijo + campo);
 
     public bool Alerta(string texto) => Pagina.Contains("alert('" + texto + "')");
 
@@ -86,7 +85,8 @@ public class Navegador
         return cambiado;
     }
 
-    async Task Enviar(Dictionary<string, string?> cambios)
+    // Los campos que el navegador enviaria con el formulario de la pagina
+    public Dictionary<string, string?> Campos()
     {
         var campos = new Dictionary<string, string?>();
         foreach (Match input in Regex.Matches(Pagina, "<input[^>]*>"))
@@ -100,6 +100,12 @@ public class Navegador
             var opcion = Regex.Match(select.Value, "<option[^>]*selected[^>]*>");
             campos[Atributo(select.Value, "name")] = Atributo(opcion.Success ? opcion.Value : Regex.Match(select.Value, "<option[^>]*>").Value, "value");
         }
+        return campos;
+    }
+
+    async Task Enviar(Dictionary<string, string?> cambios)
+    {
+        var campos = Campos();
         foreach (var (nombre, valor) in cambios)
             campos[nombre.Contains('$') || Pagina.Contains($"name=\"{nombre}\"") ? nombre : Prefijo + nombre] = valor;
         var accion = new Uri(Url, Atributo(Regex.Match(Pagina, "<form[^>]*>").Value, "action"));
