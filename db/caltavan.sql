@@ -54,3 +54,8 @@ create table TipoDocumento2 (
     IdTipoDocumento serial primary key,
     Descripcion varchar(100) not null
 );
+
+create table Temas (
+    IdTema serial primary key,
+    Descripcion varchar(100) not null
+);
