@@ -59,3 +59,32 @@ create table Temas (
     IdTema serial primary key,
     Descripcion varchar(100) not null
 );
+
+create table Seccion (
+    IdSeccion serial primary key,
+    Descripcion varchar(100) not null
+);
+
+create table SubSeccion (
+    IdSubSeccion serial primary key,
+    Descripcion varchar(100) not null,
+    IdSeccion integer not null references Seccion (IdSeccion)
+);
+
+create table Serie (
+    IdSerie serial primary key,
+    Descripcion varchar(100) not null,
+    Estado boolean not null
+);
+
+create table SubSerie (
+    IdSubSerie serial primary key,
+    Descripcion varchar(100) not null,
+    IdSerie integer not null references Serie (IdSerie),
+    Estado boolean not null
+);
+
+create table FondoDocumental (
+    IdFondoDoc serial primary key,
+    Descripcion varchar(100) not null
+);

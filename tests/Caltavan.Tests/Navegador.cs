@@ -36,7 +36,10 @@ public class Navegador
         return Enviar(campos);
     }
 
-    public Task Seleccionar(string texto) => Enviar(new() { ["__EVENTTARGET"] = Prefijo + "gvw_Datos", ["__EVENTARGUMENT"] = "Select$" + Fila(texto).Indice });
+    // Un enlace de la grilla: "Select$<fila>" o "Page$<pagina>"
+    public Task Grilla(string argumento) => Enviar(new() { ["__EVENTTARGET"] = Prefijo + "gvw_Datos", ["__EVENTARGUMENT"] = argumento });
+
+    public Task Seleccionar(string texto) => Grilla("Select$" + Fila(texto).Indice);
 
     public Task EliminarSeleccionados(params string[] textos) =>
         Boton("btn_Delete", textos.ToDictionary(t => Fila(t).Casilla, t => (string?)"on"));
@@ -59,7 +62,7 @@ public class Navegador
     public bool Alerta(string texto) => Pagina.Contains("alert('" + texto + "')");
 
     // Un trabajo completo de una pagina de mantenimiento: agrega dos registros (con los campos de extra),
-    // cambia el texto del primero a "Gestión" (con los cambios), lo elimina con Eliminar y elimina el
+    // cancela un nuevo, recarga la lista, cambia el texto del primero a "Gestión" (con los cambios), lo elimina con Eliminar y elimina el
     // segundo tildandolo. Devuelve las celdas del registro cambiado.
     public async Task<string[]> Mantener(string ruta, string campo, Dictionary<string, string?>? extra = null,
         Dictionary<string, string?>? cambios = null)
@@ -71,6 +74,9 @@ public class Navegador
             await Boton("btn_Aceptar", new(extra ?? new()) { [campo] = texto });
             Assert.True(Alerta("Registro grabado correctamente"));
         }
+        await Boton("btn_Nuevo");
+        await Boton("btn_cancelar");
+        await Boton("btn_Editar");
         Assert.True(Listado("Primero") && Listado("Segundo"));
         await Seleccionar("Primero");
         await Boton("btn_Aceptar", new(cambios ?? new()) { [campo] = "Gestión" });

@@ -12,6 +12,24 @@ public class ParametrosTests
     }
 
     [Fact]
+    public async Task GerenciasMuestraDiezPorPagina()
+    {
+        Navegador.Sql("insert into Gerencia (Descripcion) select 'Pagina' || i from generate_series(1, 11) i");
+        try
+        {
+            var n = await Navegador.Ingresar();
+            Assert.Equal(10, n.Filas().Count);
+            Assert.False(n.Listado("Pagina11"));
+            await n.Grilla("Page$2");
+            Assert.True(n.Listado("Pagina11") && !n.Listado("Pagina1"));
+        }
+        finally
+        {
+            Navegador.Sql("delete from Gerencia where Descripcion like 'Pagina%'");
+        }
+    }
+
+    [Fact]
     public async Task TipoProcesoAgregaCambiaYElimina()
     {
         var n = await Navegador.Ingresar();

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Anthem;
 using Caltavan.Comun.BL.Databases;
-using Caltavan.SCGDE.BL.Procedures;
 using Caltavan.Inv.BL;
 using Caltavan.Inv.BE;
 
