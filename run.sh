@@ -2,7 +2,7 @@
 # Arranca el sitio en http://127.0.0.1:8080/ y lo sirve hasta que se detenga (Ctrl+C).
 set -e
 cd "$(dirname "$0")"
-pg_ctlcluster 15 main start 2>/dev/null || true
+pg_ctlcluster 15 main start >/dev/null 2>&1 || true
 if ! su postgres -c "psql -tAc \"select 1 from pg_database where datname = 'caltavan'\"" | grep -q 1; then
     su postgres -c "psql -qc \"create role caltavan login password 'caltavan'\"" 2>/dev/null || true
     su postgres -c "createdb -O caltavan caltavan"
