@@ -29,7 +29,7 @@ public class Navegador
 
     public async Task Abrir(string ruta) => Leer(await cliente.GetAsync(Sitio + ruta));
 
-    public Task Boton(string id, Dictionary<string, string?>? campos = null)
+    public Task Boton(string id, Dictionary<string, string>? campos = null)
     {
         campos ??= new();
         campos[id] = "";
@@ -42,7 +42,7 @@ public class Navegador
     public Task Seleccionar(string texto) => Grilla("Select$" + Fila(texto).Indice);
 
     public Task EliminarSeleccionados(params string[] textos) =>
-        Boton("btn_Delete", textos.ToDictionary(t => Fila(t).Casilla, t => (string?)"on"));
+        Boton("btn_Delete", textos.ToDictionary(t => Fila(t).Casilla, t => "on"));
 
     // Las filas de la grilla: su indice en la pagina, el texto de sus celdas y el nombre de su casilla
     public List<(int Indice, string[] Celdas, string Casilla)> Filas() =>
@@ -57,15 +57,15 @@ public class Navegador
 
     public bool Listado(string texto) => Filas().Any(f => f.Celdas.Contains(texto));
 
-    public string? Valor(string campo) => Campos().GetValueOrDefault(Prefijo + campo);
+    public string Valor(string campo) => Campos()[Prefijo + campo];
 
     public bool Alerta(string texto) => Pagina.Contains("alert('" + texto + "')");
 
-    // Un trabajo completo de una pagina de mantenimiento: agrega dos registros (con los campos de extra),
-    // cancela un nuevo, recarga la lista, cambia el texto del primero a "Gestión" (con los cambios), lo elimina con Eliminar y elimina el
-    // segundo tildandolo. Devuelve las celdas del registro cambiado.
-    public async Task<string[]> Mantener(string ruta, string campo, Dictionary<string, string?>? extra = null,
-        Dictionary<string, string?>? cambios = null)
+    // Los trabajos de una pagina de mantenimiento: agrega dos registros (con los campos de extra), cancela
+    // un nuevo, recarga la lista, cambia el texto del primero a "Gestión" (con los cambios), lo elimina con
+    // Eliminar y elimina el segundo tildandolo. Devuelve las celdas del registro cambiado.
+    public async Task<string[]> Mantener(string ruta, string campo, Dictionary<string, string>? extra = null,
+        Dictionary<string, string>? cambios = null)
     {
         await Abrir(ruta);
         foreach (var texto in new[] { "Primero", "Segundo" })
@@ -92,9 +92,9 @@ public class Navegador
     }
 
     // Los campos que el navegador enviaria con el formulario de la pagina
-    public Dictionary<string, string?> Campos()
+    public Dictionary<string, string> Campos()
     {
-        var campos = new Dictionary<string, string?>();
+        var campos = new Dictionary<string, string>();
         foreach (Match input in Regex.Matches(Pagina, "<input[^>]*>"))
         {
             string tipo = Atributo(input.Value, "type"), nombre = Atributo(input.Value, "name");
@@ -109,14 +109,13 @@ public class Navegador
         return campos;
     }
 
-    async Task Enviar(Dictionary<string, string?> cambios)
+    async Task Enviar(Dictionary<string, string> cambios)
     {
         var campos = Campos();
         foreach (var (nombre, valor) in cambios)
             campos[nombre.Contains('$') || Pagina.Contains($"name=\"{nombre}\"") ? nombre : Prefijo + nombre] = valor;
         var accion = new Uri(Url, Atributo(Regex.Match(Pagina, "<form[^>]*>").Value, "action"));
-        Leer(await cliente.PostAsync(accion, new FormUrlEncodedContent(campos.Where(c => c.Value != null)
-            .Select(c => new KeyValuePair<string, string>(c.Key, c.Value!)))));
+        Leer(await cliente.PostAsync(accion, new FormUrlEncodedContent(campos)));
     }
 
     void Leer(HttpResponseMessage respuesta)
