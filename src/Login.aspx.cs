@@ -1,7 +1,7 @@
+//Ingreso: stand-in del inicio de sesion, valida contra las credenciales del web.config
 using System;
 using System.Web.Security;
 
-//Ingreso: stand-in del inicio de sesion, valida contra las credenciales del web.config
 public partial class Login : System.Web.UI.Page
 {
     protected void btn_Ingresar_Click(object sender, EventArgs e)
