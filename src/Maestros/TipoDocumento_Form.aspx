@@ -11,7 +11,7 @@
             <Columns>
                 <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
                 <asp:BoundField DataField="IdTipoDocumento" HeaderText="Codigo" />
-                <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
+                <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" />
                 <asp:BoundField DataField="IdGerencia" />
                 <asp:BoundField DataField="Gerencia" HeaderText="Gerencia" />
                 <asp:TemplateField HeaderText="Eliminar">

@@ -153,7 +153,7 @@ public partial class Maestros_TipoDocumento_Form : System.Web.UI.Page
     protected void gvw_Datos_SelectedIndexChanged(object sender, EventArgs e)
     {
         txt_Codigo.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[1].Text;
-        txt_Descripcion.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text;
+        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text.Replace("&nbsp;", string.Empty));
         if (ddl_Modulos.Items.FindByValue(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[3].Text) != null)
         {
             ddl_Modulos.SelectedIndex = -1;
@@ -190,7 +190,11 @@ public partial class Maestros_TipoDocumento_Form : System.Web.UI.Page
         int miCodigoID = Convert.ToInt32(txt_Codigo.Text);        
         try
         {
-            objTipoDocumentoBL.EliminarTipoDocumento(miCodigoID);
+            if (objTipoDocumentoBL.EliminarTipoDocumento(miCodigoID).Equals(-1))
+            {
+                Mensaje.MessageBox("Este registro tiene asociado documentos, eliminelos y vuelva a intentarlo", this);
+                return;
+            }
             Mensaje.MessageBox(Constantes.TraerMensajeEliminacion(), this);
             modoForm = Modo.Lectura;
             CambiarVista();

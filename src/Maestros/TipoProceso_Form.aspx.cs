@@ -162,7 +162,7 @@ public partial class Maestros_TipoProceso_Form : System.Web.UI.Page
     protected void gvw_Datos_SelectedIndexChanged(object sender, EventArgs e)
     {
         txt_Codigo.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[1].Text;
-        txt_Descripcion.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text;
+        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text.Replace("&nbsp;", string.Empty));
         modoForm = Modo.Edicion;
         CambiarVista();
         btn_Eliminar.Visible = true;
@@ -186,7 +186,11 @@ public partial class Maestros_TipoProceso_Form : System.Web.UI.Page
         int miCodigoID = Convert.ToInt32(txt_Codigo.Text);        
         try
         {
-            objTipoProcesoBL.EliminarTipoProceso(miCodigoID);
+            if (objTipoProcesoBL.EliminarTipoProceso(miCodigoID).Equals(-1))
+            {
+                Mensaje.MessageBox("Este registro tiene asociado documentos, eliminelos y vuelva a intentarlo", this);
+                return;
+            }
             Mensaje.MessageBox(Constantes.TraerMensajeEliminacion(), this);
             modoForm = Modo.Lectura;
             CambiarVista();

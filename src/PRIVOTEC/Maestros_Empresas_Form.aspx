@@ -10,8 +10,8 @@
             <Columns>
                 <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
                 <asp:BoundField DataField="IdEmpresa" HeaderText="Codigo" />
-                <asp:BoundField DataField="Razon" HeaderText="Razon Social" HtmlEncode="false" />
-                <asp:BoundField DataField="Alias" HeaderText="Alias" HtmlEncode="false" />
+                <asp:BoundField DataField="Razon" HeaderText="Razon Social" />
+                <asp:BoundField DataField="Alias" HeaderText="Alias" />
                 <asp:BoundField DataField="Estado" HeaderText="Estado" />
                 <asp:TemplateField HeaderText="Eliminar">
                     <ItemTemplate>

@@ -175,8 +175,8 @@ public partial class Maestros_Empresas_Form : System.Web.UI.Page
     protected void gvw_Datos_SelectedIndexChanged(object sender, EventArgs e)
     {
         txt_Codigo.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[1].Text;
-        txt_Razon.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text;
-        txt_Alias.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[3].Text;
+        txt_Razon.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text.Replace("&nbsp;", string.Empty));
+        txt_Alias.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[3].Text.Replace("&nbsp;", string.Empty));
         CheckBox3.Checked = Convert.ToBoolean(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[4].Text);
         modoForm = Modo.Modificar;
         CambiarVista();

@@ -10,7 +10,7 @@
             <Columns>
                 <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
                 <asp:BoundField DataField="IdTipoDocumento" HeaderText="Codigo" />
-                <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
+                <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" />
                 <asp:TemplateField HeaderText="Eliminar">
                     <ItemTemplate>
                         <asp:CheckBox ID="chk_Eliminar" runat="server" />

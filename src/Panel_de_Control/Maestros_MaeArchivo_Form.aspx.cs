@@ -162,7 +162,7 @@ public partial class Maestros_MaeArchivo_Form : System.Web.UI.Page
     protected void gvw_Datos_SelectedIndexChanged(object sender, EventArgs e)
     {
         txt_Codigo.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[1].Text;
-        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text);
+        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text.Replace("&nbsp;", string.Empty));
         if (ddl_Serie.Items.FindByValue(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[3].Text) != null)
         {
             ddl_Serie.SelectedIndex = -1;
@@ -198,7 +198,11 @@ public partial class Maestros_MaeArchivo_Form : System.Web.UI.Page
         int  id = Convert.ToInt32(txt_Codigo.Text);
             try 
             {
-                objSubSerieBL.EliminarSubSerie(id);
+                if (objSubSerieBL.EliminarSubSerie(id).Equals(-1))
+                {
+                    Mensaje.MessageBox("Este registro tiene asociado documentos, eliminelos y vuelva a intentarlo", this);
+                    return;
+                }
                 Mensaje.MessageBox(Constantes.TraerMensajeEliminacion(), this);
 
                 modoForm = Modo.Buscar;

@@ -46,6 +46,23 @@ public class ParametrosTests
     }
 
     [Fact]
+    public async Task UnTextoVacioSeleccionadoQuedaVacio()
+    {
+        var n = await Navegador.Ingresar();
+        foreach (var (ruta, campo, vacio) in new[] {
+            ("/PRIVOTEC/Maestros_Empresas_Form.aspx", "txt_Razon", "txt_Alias"),
+            ("/_modulos_/Maestros/Carteras_Form.aspx", "txt_Descripcion", "txtValor") })
+        {
+            await n.Abrir(ruta);
+            await n.Boton("btn_Nuevo");
+            await n.Boton("btn_Aceptar", new() { [campo] = "Sin texto", [vacio] = "" });
+            await n.Seleccionar("Sin texto");
+            Assert.Equal("", n.Valor(vacio));
+            await n.Boton("btn_Eliminar");
+        }
+    }
+
+    [Fact]
     public async Task CarterasListaSoloSuGrupo()
     {
         Navegador.Sql("insert into Parametros (Descripcion, Valor, Grupo) values ('Ajena', 'X', 'Moneda')");

@@ -177,7 +177,7 @@ public partial class Secciones_Form : System.Web.UI.Page
     protected void gvw_Datos_SelectedIndexChanged(object sender, EventArgs e)
     {
         txt_Codigo.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[1].Text;
-        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text);
+        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text.Replace("&nbsp;", string.Empty));
         modoForm = Modo.Editar;
         CambiarVista();
         btn_Eliminar.Visible = true;
@@ -201,7 +201,11 @@ public partial class Secciones_Form : System.Web.UI.Page
         try
         {
 
-            ObjSeccionBL.EliminarSeccion(IdSeccion);
+            if (ObjSeccionBL.EliminarSeccion(IdSeccion).Equals(-1))
+            {
+                Mensaje.MessageBox("Este registro tiene asociado documentos, eliminelos y vuelva a intentarlo", this);
+                return;
+            }
             Mensaje.MessageBox(Constantes.TraerMensajeEliminacion(), this);
           
 

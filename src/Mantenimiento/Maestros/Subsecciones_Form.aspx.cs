@@ -211,7 +211,7 @@ public partial class Maestros_Subsecciones_Form : System.Web.UI.Page
     protected void gvw_Datos_SelectedIndexChanged(object sender, EventArgs e)
     {
         txt_Codigo.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[1].Text;
-        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text);
+        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text.Replace("&nbsp;", string.Empty));
 
 
         if (ddl_Seccion.Items.FindByValue(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[3].Text) != null)
@@ -258,7 +258,11 @@ public partial class Maestros_Subsecciones_Form : System.Web.UI.Page
 
         try
         {
-            objSubSeccionBL.EliminarSubSeccion(IdSubSeccion);
+            if (objSubSeccionBL.EliminarSubSeccion(IdSubSeccion).Equals(-1))
+            {
+                Mensaje.MessageBox("Este registro tiene asociado documentos, eliminelos y vuelva a intentarlo", this);
+                return;
+            }
             Mensaje.MessageBox(Constantes.TraerMensajeEliminacion(), this);
 
 

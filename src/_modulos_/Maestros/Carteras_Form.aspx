@@ -10,8 +10,8 @@
             <Columns>
                 <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
                 <asp:BoundField DataField="Id" HeaderText="Codigo" />
-                <asp:BoundField DataField="Valor" HeaderText="Valor" HtmlEncode="false" />
-                <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" HtmlEncode="false" />
+                <asp:BoundField DataField="Valor" HeaderText="Valor" />
+                <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" />
                 <asp:TemplateField HeaderText="Eliminar">
                     <ItemTemplate>
                         <asp:CheckBox ID="chk_Eliminar" runat="server" />

@@ -177,8 +177,8 @@ public partial class Carteras_Form : System.Web.UI.Page
     protected void gvw_Datos_SelectedIndexChanged(object sender, EventArgs e)
     {
         txt_Codigo.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[1].Text;
-        txt_Descripcion.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[3].Text;
-        txtValor.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text;
+        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[3].Text.Replace("&nbsp;", string.Empty));
+        txtValor.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text.Replace("&nbsp;", string.Empty));
         modoForm = Modo.ModoEditar;
         CambiarVista();
         btn_Eliminar.Visible = true;
@@ -209,7 +209,11 @@ public partial class Carteras_Form : System.Web.UI.Page
         int cod = Convert.ToInt32(txt_Codigo.Text);
         try
         {
-            ObjParametrosBL.EliminarParametros(cod);
+            if (ObjParametrosBL.EliminarParametros(cod).Equals(-1))
+            {
+                Mensaje.MessageBox("Este registro tiene asociado documentos, eliminelos y vuelva a intentarlo", this);
+                return;
+            }
             Mensaje.MessageBox(Constantes.TraerMensajeEliminacion(), this);
             modoForm = Modo.ModoLectura;
             CambiarVista();

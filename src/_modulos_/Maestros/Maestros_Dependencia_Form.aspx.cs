@@ -189,7 +189,7 @@ public partial class Maestros_Serie_Form : System.Web.UI.Page
     protected void gvw_Datos_SelectedIndexChanged(object sender, EventArgs e)
     {
         txt_Codigo.Text = gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[1].Text;
-        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text);
+        txt_Descripcion.Text = HttpUtility.HtmlDecode(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[2].Text.Replace("&nbsp;", string.Empty));
         CheckBox3.Checked = Convert.ToBoolean(gvw_Datos.Rows[gvw_Datos.SelectedIndex].Cells[3].Text);
         modoForm = Modo.ModoEditar;
         CambiarVista();
