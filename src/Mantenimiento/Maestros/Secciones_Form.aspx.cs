@@ -93,7 +93,7 @@ public partial class Secciones_Form : System.Web.UI.Page
     {
         modoForm = Modo.Nuevo;
         CambiarVista();
-        LimpiarContTipoProceso();
+        LimpiarContSeccion();
         btn_Eliminar.Visible = false;
         btn_Eliminar.UpdateAfterCallBack = true;
     }
@@ -150,7 +150,7 @@ public partial class Secciones_Form : System.Web.UI.Page
                 Mensaje.MessageBox(Constantes.TraerMensajeActualizacion(), this);
             }
 
-            LimpiarContTipoProceso();
+            LimpiarContSeccion();
             modoForm = Modo.Listar;
             CambiarVista();
             CargarData();
@@ -163,7 +163,7 @@ public partial class Secciones_Form : System.Web.UI.Page
         }
     }
 
-    private void LimpiarContTipoProceso()
+    private void LimpiarContSeccion()
     {
         txt_Codigo.Text = string.Empty;
         txt_Descripcion.Text = string.Empty;

@@ -78,7 +78,7 @@ public partial class Carteras_Form : System.Web.UI.Page
     {
         modoForm = Modo.ModoInsercion;
         CambiarVista();
-        LimpiarContTipoProceso();
+        LimpiarContCartera();
         btn_Eliminar.Visible = false;
         btn_Eliminar.UpdateAfterCallBack = true;
     }
@@ -148,7 +148,7 @@ public partial class Carteras_Form : System.Web.UI.Page
                 ObjParametrosBL.ActualizarParametros(LeerEntidad());
                 Mensaje.MessageBox(Constantes.TraerMensajeActualizacion(), this);
             }
-            LimpiarContTipoProceso();
+            LimpiarContCartera();
             modoForm = Modo.ModoLectura;
             CambiarVista();
             CargarData();
@@ -159,7 +159,7 @@ public partial class Carteras_Form : System.Web.UI.Page
         }
     }
 
-    private void LimpiarContTipoProceso()
+    private void LimpiarContCartera()
     {
         txt_Codigo.Text = string.Empty;
         txt_Descripcion.Text = string.Empty;

@@ -77,7 +77,7 @@ public partial class FondoDoc_Form : System.Web.UI.Page
     {
         modoForm = Modo.ModoInsercion;
         CambiarVista();
-        LimpiarContGerencia();
+        LimpiarContFondoDocumental();
         btn_Eliminar.Visible = false;
         btn_Eliminar.UpdateAfterCallBack = true;
     }
@@ -152,7 +152,7 @@ public partial class FondoDoc_Form : System.Web.UI.Page
                 objFondoDocumentalBL.ActualizarFondoDocumental(LeerEntidad());
                 Mensaje.MessageBox(Constantes.TraerMensajeActualizacion(), this);
             }
-            LimpiarContGerencia();
+            LimpiarContFondoDocumental();
             modoForm = Modo.ModoLectura;
             CambiarVista();
             CargarData();
@@ -163,7 +163,7 @@ public partial class FondoDoc_Form : System.Web.UI.Page
         }
     }
 
-    private void LimpiarContGerencia()
+    private void LimpiarContFondoDocumental()
     {
         txt_Codigo.Text = string.Empty;
         txt_Descripcion.Text = string.Empty;
