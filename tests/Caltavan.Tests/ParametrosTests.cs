@@ -40,7 +40,7 @@ public class ParametrosTests
     public async Task EmpresasConservaElEstadoAlCambiar()
     {
         var n = await Navegador.Ingresar();
-        var cambiada = await n.Mantener("/PRIVOTEC/Maestros_Empresas_Form.aspx", "txt_Razon",
+        var cambiada = await n.Mantener("/Maestros/Empresas_Form.aspx", "txt_Razon",
             new() { ["txt_Alias"] = "ALI", ["CheckBox3"] = "on" });
         Assert.Equal(["ALI", "True"], cambiada[3..5]);
     }
@@ -50,7 +50,7 @@ public class ParametrosTests
     {
         var n = await Navegador.Ingresar();
         foreach (var (ruta, campo, vacio) in new[] {
-            ("/PRIVOTEC/Maestros_Empresas_Form.aspx", "txt_Razon", "txt_Alias"),
+            ("/Maestros/Empresas_Form.aspx", "txt_Razon", "txt_Alias"),
             ("/_modulos_/Maestros/Carteras_Form.aspx", "txt_Descripcion", "txtValor") })
         {
             await n.Abrir(ruta);

@@ -26,7 +26,7 @@ public class TipoDocumentoTests
         Navegador.Sql("select setval('tipodocumento2_idtipodocumento_seq', 700); " +
             "insert into TipoDocumento (IdTipoDocumento, Descripcion, IdGerencia) values (702, 'Prestamo702', -1)");
         var n = await Navegador.Ingresar();
-        await n.Mantener("/PRIVOTEC/Maestros_TipoDocumento2_Form.aspx", "txt_Descripcion");
+        await n.Mantener("/Maestros/TipoDocumento2_Form.aspx", "txt_Descripcion");
         await n.Abrir("/Maestros/TipoDocumento_Form.aspx");
         Assert.True(n.Listado("Prestamo702"));
     }

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" CodeFile="Maestros_Empresas_Form.aspx.cs" Inherits="Maestros_Empresas_Form" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" CodeFile="TipoDocumento2_Form.aspx.cs" Inherits="Maestros_TipoDocumento2_Form" %>
 <%@ MasterType VirtualPath="~/MasterPage.master" %>
 <asp:Content ContentPlaceHolderID="cph_Contenido" runat="server">
     <anthem:Panel ID="pnl_Grid" runat="server">
@@ -9,10 +9,8 @@
             OnPageIndexChanging="gvw_Datos_PageIndexChanging" OnSelectedIndexChanged="gvw_Datos_SelectedIndexChanged">
             <Columns>
                 <asp:CommandField ShowSelectButton="true" SelectText="Seleccionar" />
-                <asp:BoundField DataField="IdEmpresa" HeaderText="Codigo" />
-                <asp:BoundField DataField="Razon" HeaderText="Razon Social" />
-                <asp:BoundField DataField="Alias" HeaderText="Alias" />
-                <asp:BoundField DataField="Estado" HeaderText="Estado" />
+                <asp:BoundField DataField="IdTipoDocumento" HeaderText="Codigo" />
+                <asp:BoundField DataField="Descripcion" HeaderText="Descripcion" />
                 <asp:TemplateField HeaderText="Eliminar">
                     <ItemTemplate>
                         <asp:CheckBox ID="chk_Eliminar" runat="server" />
@@ -23,9 +21,7 @@
     </anthem:Panel>
     <anthem:Panel ID="pnl_EditGrid" runat="server" Visible="false">
         Codigo <asp:TextBox ID="txt_Codigo" runat="server" /><br />
-        Razon Social <asp:TextBox ID="txt_Razon" runat="server" /><br />
-        Alias <asp:TextBox ID="txt_Alias" runat="server" /><br />
-        Estado <asp:CheckBox ID="CheckBox3" runat="server" /><br />
+        Descripcion <asp:TextBox ID="txt_Descripcion" runat="server" /><br />
         <anthem:Button ID="btn_Aceptar" runat="server" Text="Aceptar" OnClick="btn_Aceptar_Click" />
         <anthem:Button ID="btn_cancelar" runat="server" Text="Cancelar" OnClick="btn_cancelar_Click" />
         <anthem:Button ID="btn_Eliminar" runat="server" Text="Eliminar" OnClick="btn_Eliminar_Click" />
