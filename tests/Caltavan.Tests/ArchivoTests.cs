@@ -31,7 +31,7 @@ public class ArchivoTests
     {
         Navegador.Sql("insert into Serie values (801, 'Actas', false), (802, 'Informes', false)");
         var n = await Navegador.Ingresar();
-        var cambiada = await n.Mantener("/Panel_de_Control/Maestros_MaeArchivo_Form.aspx", "txt_Descripcion",
+        var cambiada = await n.Mantener("/Maestros/SubSeries_Form.aspx", "txt_Descripcion",
             new() { ["ddl_Serie"] = "802", ["CheckBox3"] = "on" });
         Assert.Equal(["802", "Informes", "True"], cambiada[3..6]);
     }
@@ -54,12 +54,12 @@ public class ArchivoTests
         await n.Abrir("/Mantenimiento/Maestros/Secciones_Form.aspx");
         Assert.True(n.Listado("Archivo Central"));
 
-        await n.Abrir("/Panel_de_Control/Maestros_MaeArchivo_Form.aspx");
+        await n.Abrir("/Maestros/SubSeries_Form.aspx");
         await n.Boton("btn_Nuevo");
         await n.Boton("btn_Aceptar", new() { ["txt_Descripcion"] = "Huerfana" });
         Assert.Equal("0", n.Valor("ddl_Serie"));
         Assert.True(n.Alerta("Error en la operacion, consulte a su administrador"));
-        await n.Abrir("/Panel_de_Control/Maestros_MaeArchivo_Form.aspx");
+        await n.Abrir("/Maestros/SubSeries_Form.aspx");
         Assert.False(n.Listado("Huerfana"));
     }
 }

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" CodeFile="Maestros_MaeArchivo_Form.aspx.cs" Inherits="Maestros_MaeArchivo_Form" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" CodeFile="SubSeries_Form.aspx.cs" Inherits="Maestros_MaeArchivo_Form" %>
 <%@ MasterType VirtualPath="~/MasterPage.master" %>
 <asp:Content ContentPlaceHolderID="cph_Contenido" runat="server">
     <anthem:Panel ID="pnl_Grid" runat="server">
