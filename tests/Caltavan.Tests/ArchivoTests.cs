@@ -22,7 +22,7 @@ public class ArchivoTests
     public async Task SeriesConservaElEstadoAlCambiar()
     {
         var n = await Navegador.Ingresar();
-        var cambiada = await n.Mantener("/_modulos_/Maestros/Maestros_Dependencia_Form.aspx", "txt_Descripcion", new() { ["CheckBox3"] = "on" });
+        var cambiada = await n.Mantener("/Maestros/Series_Form.aspx", "txt_Descripcion", new() { ["CheckBox3"] = "on" });
         Assert.Equal("True", cambiada[3]);
     }
 
@@ -40,7 +40,7 @@ public class ArchivoTests
     public async Task FondoDocumentalAgregaCambiaYElimina()
     {
         var n = await Navegador.Ingresar();
-        await n.Mantener("/_modulos_/Maestros/FondoDoc_Form.aspx", "txt_Descripcion");
+        await n.Mantener("/Maestros/FondoDoc_Form.aspx", "txt_Descripcion");
     }
 
     [Fact]

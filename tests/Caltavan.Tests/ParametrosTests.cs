@@ -51,7 +51,7 @@ public class ParametrosTests
         var n = await Navegador.Ingresar();
         foreach (var (ruta, campo, vacio) in new[] {
             ("/Maestros/Empresas_Form.aspx", "txt_Razon", "txt_Alias"),
-            ("/_modulos_/Maestros/Carteras_Form.aspx", "txt_Descripcion", "txtValor") })
+            ("/Maestros/Carteras_Form.aspx", "txt_Descripcion", "txtValor") })
         {
             await n.Abrir(ruta);
             await n.Boton("btn_Nuevo");
@@ -67,7 +67,7 @@ public class ParametrosTests
     {
         Navegador.Sql("insert into Parametros (Descripcion, Valor, Grupo) values ('Ajena', 'X', 'Moneda')");
         var n = await Navegador.Ingresar();
-        var cambiada = await n.Mantener("/_modulos_/Maestros/Carteras_Form.aspx", "txt_Descripcion", new() { ["txtValor"] = "V1" });
+        var cambiada = await n.Mantener("/Maestros/Carteras_Form.aspx", "txt_Descripcion", new() { ["txtValor"] = "V1" });
         Assert.Equal("V1", cambiada[2]);
         Assert.False(n.Listado("Ajena"));
     }

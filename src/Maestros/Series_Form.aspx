@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" CodeFile="Maestros_Dependencia_Form.aspx.cs" Inherits="Maestros_Serie_Form" %>
+<%@ Page Language="C#" MasterPageFile="~/MasterPage.master" CodeFile="Series_Form.aspx.cs" Inherits="Maestros_Serie_Form" %>
 <%@ MasterType VirtualPath="~/MasterPage.master" %>
 <asp:Content ContentPlaceHolderID="cph_Contenido" runat="server">
     <anthem:Panel ID="pnl_Grid" runat="server">
